@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+
+public class PlaySoundOnEvent : MonoBehaviour
+{
+	public string audioID;
+	
+	public float volume;
+	
+	/// <summary>
+	/// How many seconds to wait before playing.
+	/// </summary>
+	public float delay;
+	
+	public float startTime;
+	
+	// Use this for initialization
+	private void Awake()
+	{
+		// Replaces Inspector-set values on load: full volume, no delay, no start offset.
+		volume = 1f;
+		delay = 0f;
+		startTime = 0f;
+	}
+	
+	public void Play()
+	{
+		// Skips silently without an ID or a live AudioController.
+		if ((!String.IsNullOrEmpty(audioID) && SingletonMonoBehaviour<AudioController>.DoesInstanceExist()))
+		{
+			AudioController.Play(audioID, Vector3.zero, null, volume, delay, startTime);
+		}
+	}
+}
