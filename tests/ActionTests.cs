@@ -223,8 +223,9 @@ public class ActionTests {
         elements[0].transform.position = new Vector3(2, 0, 0);
         elements[0].gameObject.SendMessage("Update");
         Assert.Equal(0.5f, elements[0].GetComponent<CanvasGroup>().alpha);
+        elements[0].elementIndex = 1;
         elements[0].NextPosition();
-        Assert.Equal(3, elements[0].elementIndex);
+        Assert.Equal(4, elements[0].elementIndex);
 
         SelectPoint point = new GameObject("Dot").AddComponent<SelectPoint>();
         point.gameObject.AddComponent<Image>();
