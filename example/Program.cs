@@ -94,8 +94,11 @@ public class MenuScene {
         playButton.UpdateState();
     }
 
-    public string Seats() {
-        return string.Join(", ", Array.ConvertAll(seats, seat => seat.Type.ToString()));
+    /// <summary>
+    /// The map line, the four seats and the play button, as the screen shows them.
+    /// </summary>
+    public string Status() {
+        return mapInfo.text + "; seats " + string.Join(", ", Array.ConvertAll(seats, seat => seat.Type.ToString())) + "; play " + (Playable() ? "on" : "off");
     }
 
     public bool Playable() {
@@ -107,14 +110,14 @@ public static class Program {
     public static void Main() {
         MenuScene menu = new MenuScene();
         menu.Start();
-        Console.WriteLine("Menu: " + menu.mapInfo.text + "; seats " + menu.Seats() + "; play " + (menu.Playable() ? "on" : "off"));
+        Console.WriteLine("Menu: " + menu.Status());
 
         menu.seats[2].Click();
         menu.playButton.UpdateState();
         menu.mapSelect.NextMapSelect();
         menu.mapSelect.gameObject.SendMessage("Update");
         menu.mapSelect.SaveGameSetting();
-        Console.WriteLine("Saved: " + menu.mapInfo.text + "; seats " + menu.Seats() + "; play " + (menu.Playable() ? "on" : "off"));
+        Console.WriteLine("Saved: " + menu.Status());
 
         // The game scene's FSM: the chosen map, then its data.
         Fsm fsm = new GameObject("GameFsm").AddComponent<PlayMakerFSM>().Fsm;
