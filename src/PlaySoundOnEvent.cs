@@ -16,9 +16,9 @@ public class PlaySoundOnEvent : MonoBehaviour
 	public float startTime;
 	
 	// Use this for initialization
-	private void Awake()
+	public PlaySoundOnEvent()
 	{
-		// Replaces Inspector-set values on load: full volume, no delay, no start offset.
+		// Defaults, set before the Inspector's values load: full volume, no delay, no start offset.
 		volume = 1f;
 		delay = 0f;
 		startTime = 0f;

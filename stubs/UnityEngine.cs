@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine), which does not run here: plain versions of only the
 // members that the game's scripts, the example and the tests call. The host (example/) plays the
-// engine's part: AddComponent sends Awake, and SendMessage sends Start, Update and animation events.
+// engine's part: AddComponent and Instantiate send Awake, and SendMessage sends Start, Update and animation events.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,7 +12,8 @@ namespace UnityEngine {
         public string name;
 
         /// <summary>
-        /// A GameObject's copy, named "name(Clone)", with a copy of each of its components.
+        /// A GameObject's copy, named "name(Clone)", with a copy of each of its components; the copies
+        /// are sent Awake, as a loaded object is.
         /// </summary>
         public static Object Instantiate(Object original) {
             GameObject source = (GameObject)original;
@@ -24,6 +25,7 @@ namespace UnityEngine {
                     copy.components.Add(clone);
                 }
             }
+            copy.SendMessage("Awake");
             return copy;
         }
     }

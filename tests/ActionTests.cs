@@ -104,7 +104,6 @@ public class ActionTests {
     [Theory]
     [InlineData(SetAchievement.ActionType.Unlock, 100)]
     [InlineData(SetAchievement.ActionType.Reveal, 0)]
-    [InlineData(SetAchievement.ActionType.Increment, 5)]
     public void AchievementReportsItsProgress(SetAchievement.ActionType type, double progress) {
         string id = "achievement_" + type;
         SetAchievement action = new SetAchievement { Fsm = new Fsm(), achievementId = new FsmString { Value = id }, step = new FsmInt { Value = 5 }, actionType = type, isSuccessed = new FsmEvent("ok"), isFailed = new FsmEvent("failed") };
@@ -116,6 +115,19 @@ public class ActionTests {
         action.achievementId.Value = "";
         action.OnEnter();
         Assert.Equal("failed", action.Fsm.Events[1].Name);
+    }
+
+    [Fact]
+    public void AchievementIncrementAddsItsStepEachTime() {
+        SetAchievement action = new SetAchievement { Fsm = new Fsm(), achievementId = new FsmString { Value = "achievement_steps" }, step = new FsmInt { Value = 5 }, actionType = SetAchievement.ActionType.Increment, isSuccessed = new FsmEvent("ok"), isFailed = new FsmEvent("failed") };
+        action.OnEnter();
+        action.OnEnter();
+        Assert.Equal(10, PlayGamesPlatform.Instance.steps["achievement_steps"]);
+        Assert.True(action.Finished);
+
+        action.achievementId.Value = "";
+        action.OnEnter();
+        Assert.Equal(new[] { "ok", "ok", "failed" }, action.Fsm.Events.ConvertAll(e => e.Name));
     }
 
     [Fact]
@@ -188,7 +200,7 @@ public class ActionTests {
     }
 
     [Fact]
-    public void SoundPlaysItsIdAtFullVolumeOnlyWithAnAudioController() {
+    public void SoundPlaysItsIdAtItsVolumeDelayAndStartOnlyWithAnAudioController() {
         PlaySoundOnEvent sound = new GameObject("Sound").AddComponent<PlaySoundOnEvent>();
         sound.audioID = "Jump";
         sound.Play();
@@ -200,6 +212,13 @@ public class ActionTests {
         sound.audioID = "Jump";
         sound.Play();
         Assert.Equal(new[] { "Jump volume 1 delay 0 start 0" }, audio.played);
+
+        sound.volume = 0.5f;
+        sound.delay = 2f;
+        sound.startTime = 1f;
+        GameObject loaded = (GameObject)Object.Instantiate(sound.gameObject);
+        loaded.GetComponent<PlaySoundOnEvent>().Play();
+        Assert.Equal("Jump volume 0.5 delay 2 start 1", audio.played[1]);
     }
 
     [Fact]

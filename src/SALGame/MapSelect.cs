@@ -100,10 +100,10 @@ namespace SALGame {
         /// </summary>
         public void Update_ScrollIcon() {
             // Left arrow hidden at the first map, right arrow hidden at the last; with a single
-            // map the first branch wins.
+            // map both are hidden.
             if (mapSelect <= 0) {
                 LScrollIconShow(false);
-                RScrollIconShow(true); 
+                RScrollIconShow(mapSelect < GameMapTable.Count - 1); 
             } else if (mapSelect >= GameMapTable.Count - 1) {
                 LScrollIconShow(true);
                 RScrollIconShow(false);    

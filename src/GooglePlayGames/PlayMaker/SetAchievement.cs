@@ -32,9 +32,9 @@ namespace GooglePlayGames.PlayMaker
 
         public override void OnEnter ()
         {
-			// step is read only here; its value is passed to ReportProgress unchanged.
+			// step is read only here; the achievement is incremented by that many steps.
 			if (actionType == ActionType.Increment) {
-				PlayGamesPlatform.Instance.ReportProgress (
+				PlayGamesPlatform.Instance.IncrementAchievement (
 					achievementId.Value, step.Value, (bool success) => {
 						if (success) {
 							Fsm.Event (isSuccessed);

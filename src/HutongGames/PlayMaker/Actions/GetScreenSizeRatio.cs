@@ -3,12 +3,12 @@ using UnityEngine;
 namespace HutongGames.PlayMaker.Actions
 {
 	[ActionCategory(ActionCategory.UI)]
-	[Tooltip("Gets the Screen size ratio (width/height).")]
+	[Tooltip("Gets the Screen size ratio (height/width).")]
 	public class GetScreenSizeRatio : FsmStateAction
 	{
 		[UIHint(UIHint.Variable)]
         [RequiredField]
-		[Tooltip("The Screen size ratio (width/height).")]
+		[Tooltip("The Screen size ratio (height/width).")]
 		public FsmFloat storeScreenSizeRatio;
 
         public bool everyFrame;
