@@ -74,7 +74,7 @@ namespace SALGame {
         /// </summary>
         public void Click() {
             type++;
-            if ((int)type > 2) {
+            if (type > PlayerType.Com) {
                 type = PlayerType.None;
             }
 
