@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SALGame;
 
 namespace SALGame {
     public class PlayButton : MonoBehaviour {
@@ -30,11 +29,11 @@ namespace SALGame {
             int count = mapSelect.PlayerCount;
 
             if (animator != null) {
-                animator.enabled = count > 0 ? true : false;
+                animator.enabled = count > 0;
             }
 
             if (button != null) {
-                button.interactable = count > 0 ? true : false;
+                button.interactable = count > 0;
             } 
         }
     }
