@@ -27,7 +27,7 @@ public class PlaySoundOnEvent : MonoBehaviour
 	public void Play()
 	{
 		// Skips silently without an ID or a live AudioController.
-		if ((!String.IsNullOrEmpty(audioID) && SingletonMonoBehaviour<AudioController>.DoesInstanceExist()))
+		if (!String.IsNullOrEmpty(audioID) && SingletonMonoBehaviour<AudioController>.DoesInstanceExist())
 		{
 			AudioController.Play(audioID, Vector3.zero, null, volume, delay, startTime);
 		}
